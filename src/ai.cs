@@ -57,6 +57,7 @@ public class ai : MonoBehaviour {
         menugarage = GameObject.Find("menu_garage");
         maincamera = GameObject.Find("Main Camera");
         menugarage.active = false;
+        ai_control.ai_controlate = false;
         // Retargets the chase onto the "target_police" child of car01 when that car is selected;
         // otherwise the inspector value of finih is used.
         if (CarChange.select_car01)

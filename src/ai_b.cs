@@ -54,6 +54,7 @@ public class ai_b : MonoBehaviour {
         menugarage = GameObject.Find("menu_garage");
         maincamera = GameObject.Find("Main Camera");
         menugarage.active = false;
+        ai_control.ai_controlate = false;
         // When car01 is selected, the chase targets its "target_police" child; otherwise the
         // inspector value of finih is used.
         if (CarChange.select_car01)
