@@ -31,7 +31,7 @@ public static class Program
 	}
 
 	// tap X Y · click NAME · wait SECONDS · enter NAME · exit NAME · hit NAME SPEED · drive THROTTLE STEER
-	// · move NAME X Y Z · activate NAME · ads on|off · screen. Each but wait and screen runs one frame.
+	// · move NAME X Y Z · activate NAME · ads on|off · screen · where NAME. Each but wait, screen and where runs one frame.
 	public static void Command(string line)
 	{
 		string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -68,8 +68,12 @@ public static class Program
 			case "screen":
 				foreach (string item in Host.screen) Console.WriteLine(item);
 				return;
+			case "where":
+				Transform t = Host.Find(string.Join(" ", a, 1, a.Length - 1)).transform;
+				Console.WriteLine(t.position + " heading " + t.rotation.eulerAngles.y.ToString("F1", CultureInfo.InvariantCulture));
+				return;
 			default:
-				Console.WriteLine("commands: tap X Y, click NAME, wait SECONDS, enter NAME, exit NAME, hit NAME SPEED, drive THROTTLE STEER, move NAME X Y Z, activate NAME, ads on|off, screen");
+				Console.WriteLine("commands: tap X Y, click NAME, wait SECONDS, enter NAME, exit NAME, hit NAME SPEED, drive THROTTLE STEER, move NAME X Y Z, activate NAME, ads on|off, screen, where NAME");
 				return;
 		}
 		Host.Frame(frame);

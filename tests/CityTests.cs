@@ -68,7 +68,7 @@ public class CityTests : Scene
 		PlayerPrefs.SetFloat("car01posY", -25);
 		Restart();
 		Assert.Equal(10.5f, Controller.Benzin, 1);
-		Assert.Equal(-13, Car.localPosition.y);
+		Assert.Equal(-13, Car.localPosition.y, 0);
 		Get<menugarage>("menu_garage").garage = true;
 		Do("wait 5");
 		Assert.False(Logged("Save_stats"));
@@ -150,6 +150,7 @@ public class CityTests : Scene
 	[InlineData("ai_b", false)]
 	public void Police_arrest_after_5_close_slow_seconds_costs_500(string police, bool respawns)
 	{
+		Host.groundHeight = 0;
 		Do("move car01 0 0 0", "move " + police + " 0 0 20", "activate " + police, "wait 0.1", "move " + police + " 0 0 3", "wait 3");
 		Car.rigidbody.velocity = new Vector3(0, 0, 3);
 		Do("wait 0.02");
@@ -204,11 +205,16 @@ public class CityTests : Scene
 	}
 
 	[Fact]
-	public void Jump_button_works_once()
+	public void Jump_button_works_once_and_the_car_comes_back_to_the_ground()
 	{
 		Do("tap 20 20", "wait 0.02");
 		Near(new Vector3(0, 10, 0), Car.rigidbody.velocity);
 		Assert.False(Shows("btnTexture"));
+		Do("wait 1");
+		Assert.True(Car.position.y > -13);
+		Do("wait 2");
+		Assert.InRange(Car.position.y, -17.1f, -16.4f);
+		Assert.Equal(0, Car.rigidbody.velocity.y);
 	}
 
 	[Fact]

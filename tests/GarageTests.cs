@@ -101,7 +101,7 @@ public class GarageTests : Scene
 	}
 
 	[Fact]
-	public void Driving_burns_fuel_at_the_gear_rate_under_throttle_and_the_idle_rate_without()
+	public void Driving_burns_fuel_at_the_gear_rate_under_throttle_and_the_idle_rate_without_and_steering_turns_either_way()
 	{
 		Vector3 start = Car.position;
 		float fuel = Controller.Benzin;
@@ -109,7 +109,12 @@ public class GarageTests : Scene
 		Assert.True(Vector3.Distance(start, Car.position) > 10);
 		Assert.Equal(fuel - 3, Controller.Benzin, 1);
 		fuel = Controller.Benzin;
-		Do("drive 0 0", "wait 2");
+		Vector3 heading = Car.forward;
+		Do("drive 0 1", "wait 1");
+		Assert.True(Vector3.Cross(heading, Car.forward).y > 0.5f);
+		heading = Car.forward;
+		Do("drive 0 -1", "wait 1");
+		Assert.True(Vector3.Cross(heading, Car.forward).y < -0.5f);
 		Assert.Equal(fuel - 0.2f, Controller.Benzin, 2);
 	}
 
