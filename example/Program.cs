@@ -31,7 +31,7 @@ public static class Program
 	}
 
 	// tap X Y · click NAME · wait SECONDS · enter NAME · exit NAME · hit NAME SPEED · drive THROTTLE STEER
-	// · move NAME X Y Z · activate NAME · ads on|off · screen · where NAME. Each but wait, screen and where runs one frame.
+	// · move NAME X Y Z · activate NAME · ads on|off · screen · where NAME · ground Y. Each but wait, screen and where runs one frame.
 	public static void Command(string line)
 	{
 		string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -64,6 +64,7 @@ public static class Program
 			case "drive": Host.axes["Vertical"] = F(a[1]); Host.axes["Horizontal"] = F(a[2]); break;
 			case "move": Host.Find(a[1]).transform.position = new Vector3(F(a[2]), F(a[3]), F(a[4])); break;
 			case "activate": Host.Find(a[1]).active = true; break;
+			case "ground": Host.groundHeight = F(a[1]); break;
 			case "ads": AdColony.SetFill(a[1] == "on"); break;
 			case "screen":
 				foreach (string item in Host.screen) Console.WriteLine(item);
@@ -73,7 +74,7 @@ public static class Program
 				Console.WriteLine(t.position + " heading " + t.rotation.eulerAngles.y.ToString("F1", CultureInfo.InvariantCulture));
 				return;
 			default:
-				Console.WriteLine("commands: tap X Y, click NAME, wait SECONDS, enter NAME, exit NAME, hit NAME SPEED, drive THROTTLE STEER, move NAME X Y Z, activate NAME, ads on|off, screen, where NAME");
+				Console.WriteLine("commands: tap X Y, click NAME, wait SECONDS, enter NAME, exit NAME, hit NAME SPEED, drive THROTTLE STEER, move NAME X Y Z, activate NAME, ads on|off, screen, where NAME, ground Y");
 				return;
 		}
 		Host.Frame(frame);
