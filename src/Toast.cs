@@ -7,6 +7,7 @@ public class Toast {
 	public static void showText(string message,int duration){
 		// duration takes LENGTH_SHORT or LENGTH_LONG; both go to the Java constructor.
 		AndroidJavaObject javaObject = new AndroidJavaObject("admob.admob",new object[]{message,duration});
+		javaObject.Dispose();
 	}
 
 }

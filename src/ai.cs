@@ -360,6 +360,7 @@ public class ai : MonoBehaviour {
             mainCamManager.enabled = false;
             scrip_money.enabled = false;
             menugarage.active = false;
+            destroyno = false;
             migalka.active = false;
             Time.timeScale = 0;
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), " ", GUI.skin.GetStyle("Transparent_fon"));

@@ -7,6 +7,7 @@ public class loadlevel : MonoBehaviour {
 	public Texture2D loadscreen;
 	float globaltime;
 	bool startload;	
+	bool loading;
 	private GUITexture _guiTexture;
 	
 	// Use this for initialization
@@ -42,11 +43,13 @@ public class loadlevel : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		// OnGUI can run several times per frame, and startload stays true, so a new coroutine is
-		// started on every call until the scene changes.
+		// OnGUI can run several times per frame, and startload stays true, so loading makes the
+		// level load start only once.
 		if(startload){
 			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), loadscreen);
+			if(!loading)
 			StartCoroutine("Load_level");
+			loading = true;
 	
 		}
 	}

@@ -81,6 +81,8 @@ public class menugarage : MonoBehaviour {
 			CrashSound01.active = false;
 			
 			garagegui = true;
+			// The exit button is shown whichever car is selected, so car01 is never left frozen.
+			garagegui_01 = true;
 			
 			mobileGUI.active = false;
 			
@@ -94,7 +96,6 @@ public class menugarage : MonoBehaviour {
 			if (garage_select1 == true) {
 				car01.transform.localPosition = new Vector3(989.29f,  -16.1f, 697.23f);
 				car01.transform.localEulerAngles = new Vector3(0, 310, 0);
-				garagegui_01 = true;
 			}
 			
 		}

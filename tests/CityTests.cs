@@ -159,6 +159,9 @@ public class CityTests : Scene
 		Assert.False(Shows("500 $"));
 		Do("wait 0.2");
 		Assert.True(Shows("500 $"));
+		// The chase ends with the arrest screen: no icon, and hits can't open the wreck screen.
+		Do("hit " + police + " 60", "hit " + police + " 60", "wait 0.02");
+		Assert.False(Shows("img_police") || Shows("arestdestroy"));
 		Do("tap 750 470");
 		Assert.Equal(500, money.money1);
 		Near(respawns ? new Vector3(281.6122f, -17.2343f, 2018.71f) : Vector3.zero, Car.localPosition);

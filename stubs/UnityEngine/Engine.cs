@@ -80,12 +80,15 @@ namespace UnityEngine
 	}
 
 	// The Android bridge: the call is written to the log.
-	public class AndroidJavaObject
+	public class AndroidJavaObject : System.IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args)
 		{
 			Debug.Log("AndroidJavaObject " + className + "(" + string.Join(", ", args) + ")");
 		}
+
+		// The engine releases the Java object's reference here; the stand-in holds none.
+		public void Dispose() { }
 	}
 
 	public class Collider : Component { }
