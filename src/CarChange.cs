@@ -26,7 +26,7 @@ public class CarChange : MonoBehaviour
 		GetComponent<CamManager>().target = car01;
 		GetComponent<CamManager>().dist = size;
 		// Start already applied the car state, so the camera is set before the first 0.3 s wait.
-		StartCoroutine("Example");
+		StartCoroutine("CheckGarage");
 	}
 	
 	
@@ -36,7 +36,7 @@ public class CarChange : MonoBehaviour
 
 	}
 		
-	IEnumerator Example() 
+	IEnumerator CheckGarage() 
 	{
 		while(true)
 		{
