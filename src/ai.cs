@@ -258,9 +258,9 @@ public class ai : MonoBehaviour {
 
                 // WorldToScreenPoint has y measured from the bottom, while GUI rects measure from
                 // the top, hence Screen.height - target.y.
-                Rect HealthTransform = new Rect(target.x - width, Screen.height - target.y - height, 60, 15);
+                Rect HealthBarRect = new Rect(target.x - width, Screen.height - target.y - height, 60, 15);
                 GUI.Box(new Rect(target.x - width, Screen.height - target.y - height, 60 * HealthBarLen, 15), " ", GUI.skin.GetStyle("fon"));
-                GUI.Box(HealthTransform, " ", GUI.skin.GetStyle("Bar"));
+                GUI.Box(HealthBarRect, " ", GUI.skin.GetStyle("Bar"));
             }
        }
         // The escape screen pauses the game with a time scale of 0 and disables the player's

@@ -246,9 +246,9 @@ public class ai_b : MonoBehaviour {
 
                 // GUI y runs downward while screen-point y runs upward, hence Screen.height -
                 // target.y.
-                Rect HealthTransform = new Rect(target.x - width, Screen.height - target.y - height, 60, 15);
+                Rect HealthBarRect = new Rect(target.x - width, Screen.height - target.y - height, 60, 15);
                 GUI.Box(new Rect(target.x - width, Screen.height - target.y - height, 60 * HealthBarLen, 15), " ", GUI.skin.GetStyle("fon"));
-                GUI.Box(HealthTransform, " ", GUI.skin.GetStyle("Bar"));
+                GUI.Box(HealthBarRect, " ", GUI.skin.GetStyle("Bar"));
             }
         }
         // The escape screen freezes time and disables the player's car, camera, audio and money
